@@ -1,0 +1,10 @@
+global using System;
+global using System.IO;
+global using System.Collections.Generic;
+global using SQ = System.Data.SQLite;
+global using System.Diagnostics;
+global using System.Windows;
+global using System.Windows.Input;
+global using System.Windows.Controls;
+global using System.Windows.Threading;
+global using System.Windows.Interop;
