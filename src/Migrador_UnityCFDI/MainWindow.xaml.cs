@@ -35,7 +35,7 @@ namespace Migrador_UnityCFDI {
             }
         }
 
-        private string SeleccionarCarpeta() {
+        private string SeleccionarCarpeta(string actual) {
             var dialogo = new Microsoft.Win32.OpenFileDialog {
                 ValidateNames = false,
                 CheckFileExists = false,
@@ -45,16 +45,16 @@ namespace Migrador_UnityCFDI {
             if (dialogo.ShowDialog() == true) {
                 return Path.GetDirectoryName(dialogo.FileName);
             }
-            return "";
+            return actual;
         }
 
         private void btnFlupDB1_Click(object sender, RoutedEventArgs e) {
-            PathDBUnity1 = SeleccionarCarpeta();
+            PathDBUnity1 = SeleccionarCarpeta(PathDBUnity1);
             TextUnity1.Text = PathDBUnity1;
         }
 
         private void btnFlupDB2_Click(object sender, RoutedEventArgs e) {
-            PathDBUnity2 = SeleccionarCarpeta();
+            PathDBUnity2 = SeleccionarCarpeta(PathDBUnity2);
             TextUnity2.Text = PathDBUnity2;
         }
 
@@ -147,7 +147,7 @@ namespace Migrador_UnityCFDI {
                                     string fijo8 = Texto(-255929088 ^ -255929376);
                                     string fijo9 = Texto(2120409501 ^ 2120411005);
 
-                                    string sentencia = string.Concat(unchecked(new string[] {
+                                    string[] sentencia = unchecked(new string[] {
                                         Texto(1387028279 - -1422971337 ^ -1484966390), campo01,
                                         Texto(82227226 + 1962736132 ^ 2044962020), codigo,
                                         Texto(1186396686 ^ -925962104 ^ -1904737156), campo03,
@@ -204,10 +204,17 @@ namespace Migrador_UnityCFDI {
                                         Texto(-93549388 << 4 ^ -1496791622), fijo8,
                                         Texto(999849010 ^ 999846600), fijo9,
                                         Texto(2008755325 ^ 2008753017)
-                                    }));
+                                    });
 
                                     using (var insercion = new SQ.SQLiteCommand(conexionDestino)) {
-                                        insercion.CommandText = sentencia;
+                                        // The record's 37 values (campo01 to campo37, codigo and rutaArchivo among them) go in as parameters, without their quotes; the fijo values stay in the text.
+                                        for (int i = 1; i < 2 * 37; i += 2) {
+                                            insercion.Parameters.AddWithValue("@p" + i, sentencia[i]);
+                                            sentencia[i - 1] = sentencia[i - 1].TrimEnd('\'');
+                                            sentencia[i + 1] = sentencia[i + 1].TrimStart('\'');
+                                            sentencia[i] = "@p" + i;
+                                        }
+                                        insercion.CommandText = string.Concat(sentencia);
                                         insercion.ExecuteNonQuery();
                                     }
                                 } catch (Exception) {
